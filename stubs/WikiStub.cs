@@ -23,10 +23,11 @@ public class WikiStub
 
     public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
-    public void Start()
+    public WikiStub Start()
     {
         listener.Start();
         new Thread(Serve) { IsBackground = true }.Start();
+        return this;
     }
 
     public void Stop()
