@@ -149,8 +149,11 @@ namespace ハイ_地_図 {
             return -1;
         }
         private void dataGridViewAll_SelectionChanged(object sender, EventArgs e) {
-            // MultiSelect is off and FullRowSelect is on, so one row is expected; an empty
-            // selection would throw here.
+            // MultiSelect is off and FullRowSelect is on, so one row is expected; the selection is
+            // empty while the old row is being deselected.
+            if(this.dataGridViewAll.SelectedRows.Count == 0) {
+                return;
+            }
             int index = (int)(this.dataGridViewAll.SelectedRows[0].Tag);
             this.labelnum.Text = this.map[index].num.ToString();
             this.labelrank.Text = this.map[index].rank.ToString();
