@@ -7,7 +7,7 @@ public class AllTabTests
 {
     private static readonly string[] Labels = { "labelnum", "labelrank", "labelarea", "labelx", "labely", "labelz", "labelguard", "labelmemo" };
 
-    private static string[] Click(RunningForm run, string grid, string num)
+    public static string[] Click(RunningForm run, string grid, string num)
     {
         return run.Do(() =>
         {

@@ -225,10 +225,13 @@ namespace ハイ_地_図 {
             this.labelmemo.Text = this.map[index].memo.ToString();
         }
         private void dataGridViewSearch_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
-            if(this.dataGridViewSearch.SelectedRows.Count == 0) {
+            DataGridViewRow row = this.dataGridViewSearch.Rows[e.RowIndex];
+            // A number typed into the new-row line arrives while that row is still the new row,
+            // whose value reads null; the lookup runs again once the edit has ended.
+            if(row.IsNewRow) {
+                this.BeginInvoke(new DataGridViewCellEventHandler(this.dataGridViewSearch_CellValueChanged), sender, e);
                 return;
             }
-            DataGridViewRow row = this.dataGridViewSearch.SelectedRows[0];
             // Clearing the number cell removes the whole row.
             if(row.Cells[0].Value == null) {
                 this.dataGridViewSearch.Rows.Remove(row);
