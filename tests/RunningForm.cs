@@ -27,6 +27,10 @@ public sealed class RunningForm : IDisposable
     public FormMap Form;
     private readonly Thread thread;
 
+    // Mono's input method calls into Xlib from the form's thread and the download thread's
+    // message box at once and can crash the process; the tests need no input method.
+    static RunningForm() { Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled"); }
+
     public RunningForm(int port, Action<string> prepare = null)
     {
         Directory.CreateDirectory(Dir);

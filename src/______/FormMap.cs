@@ -82,8 +82,9 @@ namespace ハイ_地_図 {
                     File.Delete(FormMap.FILENAMEOLD);
                     File.Move(FormMap.FILENAMENEW, FormMap.FILENAMEOLD);
                 } else {
-                    // Entries parsed from the failed new file stay in the list, so the old copy's
-                    // entries are appended after them.
+                    // Entries parsed from the failed new file are dropped, so only the old copy's
+                    // entries are listed.
+                    this.map.Clear();
                     this.GetData(FormMap.FILENAMEOLD);
                     File.Delete(FormMap.FILENAMENEW);
                 }
