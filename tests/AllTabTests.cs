@@ -30,13 +30,13 @@ public class AllTabTests
     // Sorts as a header click does: the direction opposite to the glyph now shown.
     private static string[] SortBy(RunningForm run, int column)
     {
-        return run.Do(() =>
+        run.Do(() =>
         {
             DataGridView view = run.Find<DataGridView>("dataGridViewAll");
             view.Sort(view.Columns[column], view.Columns[column].HeaderCell.SortGlyphDirection == SortOrder.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending);
             Assert.Equal(new[] { column }, view.Columns.Cast<DataGridViewColumn>().Where(c => c.HeaderCell.SortGlyphDirection != SortOrder.None).Select(c => c.Index));
-            return LoadTests.Rows(view).Select(r => r[column]).ToArray();
         });
+        return run.Rows("dataGridViewAll").Select(r => r[column]).ToArray();
     }
 
     [Fact]

@@ -1,22 +1,15 @@
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 public class LoadTests
 {
-    public static string[][] Rows(DataGridView grid)
-    {
-        return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-            .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value == null ? "" : c.Value.ToString()).ToArray()).ToArray();
-    }
-
     [Fact]
     public void StartListsEveryMapOfThePageByNumberAndKeepsThePage()
     {
         using (RunningForm run = new RunningForm(RunningForm.Wiki.Port))
         {
-            string[][] rows = run.Do(() => Rows(run.Find<DataGridView>("dataGridViewAll")));
+            string[][] rows = run.Rows("dataGridViewAll");
             Assert.Equal(new[] { "3", "12", "25", "101", "104", "110", "205", "210", "301", "330", "412", "450", "507", "520" }, rows.Select(r => r[0]));
             Assert.Equal(new[] { "3", "F-1", "はじまりの町近く" }, rows[0]);
             Assert.Equal(new[] { "110", "E-?", "古い橋の下" }, rows[5]);

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -17,11 +16,6 @@ public class OfflineTests
         File.WriteAllText(file, text, Encoding.GetEncoding("EUC-JP"));
     }
 
-    private static string[][] Maps(RunningForm run)
-    {
-        return run.Do(() => LoadTests.Rows(run.Find<DataGridView>("dataGridViewAll")));
-    }
-
     [Fact]
     public void FailedDownloadShowsTheLastGoodCopyOrBothMessagesWithoutOne()
     {
@@ -32,13 +26,13 @@ public class OfflineTests
             using (RunningForm run = new RunningForm(empty.Port, dir => SavePage(Path.Combine(dir, "TreasureMap_Wiki.htm"), page)))
             {
                 Assert.Equal(new[] { Download }, run.Messages);
-                Assert.Equal(14, Maps(run).Length);
-                Assert.Equal(new[] { "210", "D-4", "砂漠の入口" }, Maps(run)[7]);
+                Assert.Equal(14, run.Rows("dataGridViewAll").Length);
+                Assert.Equal(new[] { "210", "D-4", "砂漠の入口" }, run.Rows("dataGridViewAll")[7]);
             }
             using (RunningForm run = new RunningForm(empty.Port))
             {
                 Assert.Equal(new[] { Download, Read }, run.Messages);
-                Assert.Empty(Maps(run));
+                Assert.Empty(run.Rows("dataGridViewAll"));
                 Assert.True(run.Do(() => run.Find<Panel>("panelMain").Visible));
             }
         }
@@ -58,8 +52,8 @@ public class OfflineTests
             using (RunningForm run = new RunningForm(partial.Port, dir => SavePage(Path.Combine(dir, "TreasureMap_Wiki.htm"), page)))
             {
                 Assert.Empty(run.Messages);
-                Assert.Equal(14, Maps(run).Length);
-                Assert.Equal(new[] { "210", "D-4", "砂漠の入口" }, Maps(run)[7]);
+                Assert.Equal(14, run.Rows("dataGridViewAll").Length);
+                Assert.Equal(new[] { "210", "D-4", "砂漠の入口" }, run.Rows("dataGridViewAll")[7]);
                 Assert.Equal(page, File.ReadAllText(run.File("TreasureMap_Wiki.htm"), Encoding.GetEncoding("EUC-JP")));
                 Assert.False(File.Exists(run.File("TreasureMap_Wiki_New.htm")));
             }

@@ -71,6 +71,13 @@ public sealed class RunningForm : IDisposable
 
     public T Find<T>(string name) where T : Control { return (T)Form.Controls.Find(name, true)[0]; }
 
+    // The grid's cells as text, row by row, without the new-row line.
+    public string[][] Rows(string grid)
+    {
+        return Do(() => Find<DataGridView>(grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+            .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value == null ? "" : c.Value.ToString()).ToArray()).ToArray());
+    }
+
     public string File(string name) { return Path.Combine(Dir, name); }
 
     public void Dispose()

@@ -15,7 +15,7 @@ public class SearchTabTests
             view.EditingControl.Text = text;
             view.EndEdit();
         });
-        return run.Do(() => LoadTests.Rows(run.Find<DataGridView>("dataGridViewSearch")));
+        return run.Rows("dataGridViewSearch");
     }
 
     [Fact]
@@ -43,12 +43,12 @@ public class SearchTabTests
 
             Type(run, 0, "330");
             run.Do(() => run.Find<Button>("buttonload").PerformClick());
-            Assert.Equal(saved, run.Do(() => LoadTests.Rows(run.Find<DataGridView>("dataGridViewSearch"))));
+            Assert.Equal(saved, run.Rows("dataGridViewSearch"));
 
             File.Delete(run.File("save.txt"));
             string[][] changed = Type(run, 0, "330");
             run.Do(() => run.Find<Button>("buttonload").PerformClick());
-            Assert.Equal(changed, run.Do(() => LoadTests.Rows(run.Find<DataGridView>("dataGridViewSearch"))));
+            Assert.Equal(changed, run.Rows("dataGridViewSearch"));
         }
     }
 }
