@@ -82,11 +82,8 @@ namespace ハイ_地_図
                     int.TryParse(((DataGridViewRow)x).Cells[0].Value.ToString(), out vx);
                 if (((DataGridViewRow)y).Cells[0].Value != null)
                     int.TryParse(((DataGridViewRow)y).Cells[0].Value.ToString(), out vy);
-                // D3 pads to three digits, so 7 gives "007" and sorts before "012". Values of 1000
-                // or more and negative values break the numeric order.
-                string sx = string.Format("{0:D3}", vx);
-                string sy = string.Format("{0:D3}", vy);
-                return (string.Compare(sx, sy)) * sortOrder;
+                // Compared as numbers, so 7 sorts before 12 and 999 before 1000.
+                return vx.CompareTo(vy) * sortOrder;
             }
         }
 
@@ -106,20 +103,20 @@ namespace ハイ_地_図
                 if (((DataGridViewRow)y).Cells[1].Value != null)
                     sy = ((DataGridViewRow)y).Cells[1].Value.ToString();
                 // Only the first two dash parts are used. For "A-3", the prefix is "A" and the
-                // number is padded to "03".
+                // number is padded to ten digits, "0000000003", so 99 sorts before 100.
                 if (sx.IndexOf('-') >= 0)
                 {
                     sxx = sx.Split('-');
                     numx = sxx[0];
                     int.TryParse(sxx[1], out ix);
-                    sx = String.Format("{0:D2}", ix);
+                    sx = String.Format("{0:D10}", ix);
                 }
                 if (sy.IndexOf('-') >= 0)
                 {
                     syy = sy.Split('-');
                     numy = syy[0];
                     int.TryParse(syy[1], out iy);
-                    sy = String.Format("{0:D2}", iy);
+                    sy = String.Format("{0:D10}", iy);
                 }
                 // When prefixes differ, they are compared in reverse, so ascending puts higher
                 // prefixes first.

@@ -66,12 +66,13 @@ namespace ハイ_地_図 {
             string filename = FormMap.FILENAMENEW;
             // Reset on each run so a previous failure does not skip parsing of a fresh download.
             this.downLoadSuccess = true;
-            WebClient myWc = new WebClient();
-            try {
-                myWc.DownloadFile(url, filename);
-            } catch {
-                this.Error(ErrorKind.ダウンロードエラー);
-                this.downLoadSuccess = false;
+            using(WebClient myWc = new WebClient()) {
+                try {
+                    myWc.DownloadFile(url, filename);
+                } catch {
+                    this.Error(ErrorKind.ダウンロードエラー);
+                    this.downLoadSuccess = false;
+                }
             }
             if(this.downLoadSuccess) {
                 // The new file replaces the fallback copy only when it parses through rank A, so a
@@ -134,8 +135,8 @@ namespace ハイ_地_図 {
         private void LoadSearch() {
             this.dataGridViewSearch.SuspendLayout();
             this.dataGridViewSearch.Rows.Clear();
-            this.dataGridViewAll.RowsDefaultCellStyle.BackColor = Color.White;
-            this.dataGridViewAll.AlternatingRowsDefaultCellStyle.BackColor = Color.Azure;
+            this.dataGridViewSearch.RowsDefaultCellStyle.BackColor = Color.White;
+            this.dataGridViewSearch.AlternatingRowsDefaultCellStyle.BackColor = Color.Azure;
             this.dataGridViewSearch.ResumeLayout();
         }
         /// <summary>
@@ -238,6 +239,8 @@ namespace ハイ_地_図 {
                 this.dataGridViewSearch.Rows.Remove(row);
                 return;
             }
+            // The old map's index goes, so a row whose number has no map shows no details.
+            row.Tag = null;
             int num;
             if(int.TryParse(row.Cells[0].Value.ToString(), out num)) {
                 int index = this.GetMap(num);
