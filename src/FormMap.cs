@@ -296,11 +296,11 @@ namespace ハイ_地_図 {
         #endregion
 
         private void Error(ErrorKind n) {
-            switch((int)n) {
-            case (int)ErrorKind.ダウンロードエラー:
+            switch(n) {
+            case ErrorKind.ダウンロードエラー:
                 MessageBox.Show("最新の情報を取得出来ませんでした。");
                 break;
-            case (int)ErrorKind.ファイル読み込みエラー:
+            case ErrorKind.ファイル読み込みエラー:
                 MessageBox.Show("ファイル読み込みでエラーが発生しました。");
                 break;
             }
@@ -338,23 +338,23 @@ namespace ハイ_地_図 {
             try {
                 using(StreamReader sr = new StreamReader(fname, Encoding.GetEncoding("EUC-JP"))) {
                     string buffer;
-                    int readrank = 0;
+                    ReadRank readrank = ReadRank.無読み込み;
                     while((buffer = sr.ReadLine()) != null) {
-                        // State 0 scans for the next rank heading; once set, the following line is
+                        // 無読み込み scans for the next rank heading; once set, the following line is
                         // expected to hold that rank's whole table.
-                        if(readrank == 0) {
+                        if(readrank == ReadRank.無読み込み) {
                             if(Regex.IsMatch(buffer, "<h3.*ランクF")) {
-                                readrank = (int)FormMap.ReadRank.ランクF;
+                                readrank = ReadRank.ランクF;
                             } else if(Regex.IsMatch(buffer, "<h3.*ランクE")) {
-                                readrank = (int)FormMap.ReadRank.ランクE;
+                                readrank = ReadRank.ランクE;
                             } else if(Regex.IsMatch(buffer, "<h3.*ランクD")) {
-                                readrank = (int)FormMap.ReadRank.ランクD;
+                                readrank = ReadRank.ランクD;
                             } else if(Regex.IsMatch(buffer, "<h3.*ランクC")) {
-                                readrank = (int)FormMap.ReadRank.ランクC;
+                                readrank = ReadRank.ランクC;
                             } else if(Regex.IsMatch(buffer, "<h3.*ランクB")) {
-                                readrank = (int)FormMap.ReadRank.ランクB;
+                                readrank = ReadRank.ランクB;
                             } else if(Regex.IsMatch(buffer, "<h3.*ランクA")) {
-                                readrank = (int)FormMap.ReadRank.ランクA;
+                                readrank = ReadRank.ランクA;
                             }
                         } else {
                             // The table is expected on a single line; opening tags are stripped
@@ -399,22 +399,22 @@ namespace ハイ_地_図 {
                                     tmap.enemy = column[3];
                                     tmap.memo = Regex.Replace(column[4], "<.*?>", " ");
                                     switch(readrank) {
-                                    case (int)ReadRank.ランクF:
+                                    case ReadRank.ランクF:
                                         tmap.rank = "F-";
                                         break;
-                                    case (int)ReadRank.ランクE:
+                                    case ReadRank.ランクE:
                                         tmap.rank = "E-";
                                         break;
-                                    case (int)ReadRank.ランクD:
+                                    case ReadRank.ランクD:
                                         tmap.rank = "D-";
                                         break;
-                                    case (int)ReadRank.ランクC:
+                                    case ReadRank.ランクC:
                                         tmap.rank = "C-";
                                         break;
-                                    case (int)ReadRank.ランクB:
+                                    case ReadRank.ランクB:
                                         tmap.rank = "B-";
                                         break;
-                                    case (int)ReadRank.ランクA:
+                                    case ReadRank.ランクA:
                                         tmap.rank = "A-";
                                         break;
                                     }
@@ -427,11 +427,11 @@ namespace ハイ_地_図 {
                                 }
                             }
                             // Rank A is the last table; reaching it means the page parsed fully.
-                            if(readrank == (int)ReadRank.ランクA) {
+                            if(readrank == ReadRank.ランクA) {
                                 return true;
                             } else {
                                 // Back to scanning for the next heading after each table line.
-                                readrank = 0;
+                                readrank = ReadRank.無読み込み;
                                 continue;
                             }
                         }
