@@ -31,27 +31,18 @@ namespace ハイ_地_図
             switch (index)
             {
                 case 0:
-                    {
-                            NumIComparer ic = new NumIComparer(order);
-                            Sort(ic);
-                    }
+                    Sort(new NumIComparer(order));
                     break;
                 case 1:
-                    {
-                        RankIComparer ric = new RankIComparer(order);
-                        Sort(ric);
-                    }
+                    Sort(new RankIComparer(order));
                     break;
                 case 2:
-                    {
-                        base.Sort(dataGridViewColumn, direction);
-                    }
+                    base.Sort(dataGridViewColumn, direction);
                     break;
             }
 
             // For columns past 2, no sort runs, but the glyph still flips.
             Columns[index].HeaderCell.SortGlyphDirection = order;
-            return;
         }
 
 

@@ -63,12 +63,11 @@ namespace ハイ_地_図 {
         /// </summary>
         private void DownLoadThread() {
             string url = "http://moewiki.usamimi.info/index.php?%A5%B9%A5%AD%A5%EB%2F%B4%F0%CB%DC%2F%B2%F2%C6%C9%2F%B8%C5%A4%D3%A4%BF%C3%CF%BF%DE%2F%A5%E9%A5%F3%A5%AF%CA%CC";
-            string filename = FormMap.FILENAMENEW;
             // Reset on each run so a previous failure does not skip parsing of a fresh download.
             this.downLoadSuccess = true;
             using(WebClient myWc = new WebClient()) {
                 try {
-                    myWc.DownloadFile(url, filename);
+                    myWc.DownloadFile(url, FormMap.FILENAMENEW);
                 } catch {
                     this.Error(ErrorKind.ダウンロードエラー);
                     this.downLoadSuccess = false;
@@ -158,11 +157,11 @@ namespace ハイ_地_図 {
             }
             int index = (int)(this.dataGridViewAll.SelectedRows[0].Tag);
             this.labelnum.Text = this.map[index].num.ToString();
-            this.labelrank.Text = this.map[index].rank.ToString();
+            this.labelrank.Text = this.map[index].rank;
             if(this.labelrank.Text == "") {
                 this.labelrank.Text = "?";
             }
-            this.labelarea.Text = this.map[index].area.ToString();
+            this.labelarea.Text = this.map[index].area;
             if(this.labelarea.Text == "") {
                 this.labelarea.Text = "?";
             }
@@ -182,11 +181,11 @@ namespace ハイ_地_図 {
             } else {
                 this.labelz.Text = this.map[index].coord.z.ToString();
             }
-            this.labelguard.Text = this.map[index].enemy.ToString();
+            this.labelguard.Text = this.map[index].enemy;
             if(this.labelguard.Text == "") {
                 this.labelguard.Text = "?";
             }
-            this.labelmemo.Text = this.map[index].memo.ToString();
+            this.labelmemo.Text = this.map[index].memo;
         }
         private void dataGridViewSearch_SelectionChanged(object sender, EventArgs e) {
             // The editable grid has a new-row line and rows with unknown numbers, which carry no
@@ -197,11 +196,11 @@ namespace ハイ_地_図 {
             }
             int index = (int)(this.dataGridViewSearch.SelectedRows[0].Tag);
             this.labelnum.Text = this.map[index].num.ToString();
-            this.labelrank.Text = this.map[index].rank.ToString();
+            this.labelrank.Text = this.map[index].rank;
             if(this.labelrank.Text == "") {
                 this.labelrank.Text = "?";
             }
-            this.labelarea.Text = this.map[index].area.ToString();
+            this.labelarea.Text = this.map[index].area;
             if(this.labelarea.Text == "") {
                 this.labelarea.Text = "?";
             }
@@ -220,11 +219,11 @@ namespace ハイ_地_図 {
             } else {
                 this.labelz.Text = this.map[index].coord.z.ToString();
             }
-            this.labelguard.Text = this.map[index].enemy.ToString();
+            this.labelguard.Text = this.map[index].enemy;
             if(this.labelguard.Text == "") {
                 this.labelguard.Text = "?";
             }
-            this.labelmemo.Text = this.map[index].memo.ToString();
+            this.labelmemo.Text = this.map[index].memo;
         }
         private void dataGridViewSearch_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
             DataGridViewRow row = this.dataGridViewSearch.Rows[e.RowIndex];
@@ -391,9 +390,8 @@ namespace ハイ_地_図 {
                                         }
                                     }
                                 } else if(Regex.IsMatch(column[0], "[0-9]{3}")) {
-                                    int num = int.Parse(column[0]);
                                     MAP tmap = new MAP();
-                                    tmap.num = num;
+                                    tmap.num = int.Parse(column[0]);
                                     tmap.area = Regex.Replace(column[1], "<.*?>", "");
                                     tmap.coord = this.StringToCoord(column[2]);
                                     tmap.enemy = column[3];
