@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using ハイ_地_図;
-
-
 /// <summary>
 /// int.MaxValue in every axis marks a coordinate as unset.
 /// </summary>

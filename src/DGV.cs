@@ -85,7 +85,7 @@ namespace ハイ_地_図
             public override int Compare(object x, object y)
             {
                 string sx = "", sy = "";
-                string numx = "", numy = "";
+                string prefixx = "", prefixy = "";
                 int ix = 0, iy = 0;
                 string[] sxx, syy;
 
@@ -98,22 +98,22 @@ namespace ハイ_地_図
                 if (sx.IndexOf('-') >= 0)
                 {
                     sxx = sx.Split('-');
-                    numx = sxx[0];
+                    prefixx = sxx[0];
                     int.TryParse(sxx[1], out ix);
                     sx = String.Format("{0:D10}", ix);
                 }
                 if (sy.IndexOf('-') >= 0)
                 {
                     syy = sy.Split('-');
-                    numy = syy[0];
+                    prefixy = syy[0];
                     int.TryParse(syy[1], out iy);
                     sy = String.Format("{0:D10}", iy);
                 }
                 // When prefixes differ, they are compared in reverse, so ascending puts higher
                 // prefixes first.
-                if (numx == numy)
+                if (prefixx == prefixy)
                     return (string.Compare(sx, sy)) * sortOrder;
-                return (string.Compare(numy, numx)) * sortOrder;
+                return (string.Compare(prefixy, prefixx)) * sortOrder;
             }
         }
     }

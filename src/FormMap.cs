@@ -98,7 +98,7 @@ namespace ハイ_地_図 {
         /// <summary>
         /// Reports the fallback file's time, which after a good download is the freshly moved file.
         /// </summary>
-        private string GetTimeStump() {
+        private string GetTimeStamp() {
             return File.GetLastWriteTime(FILENAMEOLD).ToString();
         }
         private void LoadStart() {
@@ -107,7 +107,7 @@ namespace ハイ_地_図 {
                 this.Invoke(new FormMap.LoadStartDelegate(this.LoadStart));
                 return;
             }
-            this.toolTipWikiDate.SetToolTip(this.tabControl1, "データ取得時間　" + this.GetTimeStump());
+            this.toolTipWikiDate.SetToolTip(this.tabControl1, "データ取得時間　" + this.GetTimeStamp());
             this.LoadAll();
             // Handlers are attached only after the grids are filled, so the rows added and sorted
             // in LoadAll do not fire selection events.
@@ -141,7 +141,7 @@ namespace ハイ_地_図 {
         /// <summary>
         /// Linear search returning the first match, or -1 when no map has that number.
         /// </summary>
-        private int GetMap(int num) {
+        private int GetMapIndex(int num) {
             for(int i = 0; i < this.map.Count; i++) {
                 if(this.map[i].num == num) {
                     return i;
@@ -242,7 +242,7 @@ namespace ハイ_地_図 {
             row.Tag = null;
             int num;
             if(int.TryParse(row.Cells[0].Value.ToString(), out num)) {
-                int index = this.GetMap(num);
+                int index = this.GetMapIndex(num);
                 if(index != -1) {
                     row.Tag = index;
                     row.Cells[1].Value = this.map[index].rank;
@@ -280,7 +280,7 @@ namespace ハイ_地_図 {
                     this.dataGridViewSearch.Rows.Add(buffer);
                     int num;
                     if(int.TryParse(buffer, out num)) {
-                        int index = this.GetMap(num);
+                        int index = this.GetMapIndex(num);
                         if(index != -1) {
                             // Count - 2 is the row just added, because the grid's new-row line
                             // stays last.
